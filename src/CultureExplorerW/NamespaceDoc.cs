@@ -1,0 +1,12 @@
+namespace Shell.NET.CultureExplorerW
+{
+	/// <summary>
+	/// Namespace documentation for Shell.NET.CultureExplorerW.
+	/// </summary>
+	class NamespaceDoc
+	{
+		public NamespaceDoc()
+		{
+		}
+	}
+}
