@@ -1,0 +1,9 @@
+namespace LR.App
+{
+	/// <summary>
+	/// Configuration of an application, handed by CmdLineApp to its forms.
+	/// </summary>
+	public class AppConfig
+	{
+	}
+}
