@@ -189,10 +189,10 @@ namespace Shell.NET.CultureExplorerW
 			if (c.IsNeutralCulture)
 			{
 				m_listView.Items[3].SubItems[1].Text = "Neutral";
-				m_listView.Items[7].SubItems[1].Text = c.Calendar.ToString(); // This is generic
 
 				for (int i = 4; i < m_listView.Items.Count; i++)
 					m_listView.Items[i].SubItems[1].Text = "N/A";
+				m_listView.Items[7].SubItems[1].Text = c.Calendar.ToString(); // This is generic
 			}
 			else
 			{
